@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Collections;
+
+public class sprite : MonoBehaviour {
+	public float kadr=0.2f;
+	
+	// Use this for initialization
+	void Start () {
+		StartCoroutine(Example());
+	}
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// Plays four frames from a two-by-two sheet, kadr seconds apart, and then starts again.
+	/// </summary>
+	IEnumerator Example() {
+		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)3/6));
+		yield return new WaitForSeconds(kadr);
+		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,(float)3/6));
+		yield return new WaitForSeconds(kadr);
+		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)0));
+		yield return new WaitForSeconds(kadr);
+		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,(float)0));
+		// Each pass starts a new coroutine, so the loop never stops while the object lives.
+		StartCoroutine(Example());
+	}
+}
