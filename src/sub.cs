@@ -33,8 +33,10 @@ public class sub : MonoBehaviour {
 			pause.SetActiveRecursively(false);
 			pausemenu.SetActiveRecursively(true);
 		}
+		score.SendMessage("score1",(int)Mathf.Round(-transform.position.x),SendMessageOptions.DontRequireReceiver);
 	}
 	void FixedUpdate () {
+		transform.position+=Vector3.left*speed*Time.deltaTime;
 	}
 	/// <summary>
 	/// Ends the run: shows the restart button, spawns a wreck, reports the distance and stops the
@@ -48,7 +50,7 @@ public class sub : MonoBehaviour {
 		Destroy(score);
 		Destroy(pause);
 		// The score is how far the player has moved left, rounded.
-		score2.SendMessage("doit",Mathf.Round(-transform.position.x));
+		score2.SendMessage("doit",(int)Mathf.Round(-transform.position.x));
 		// Cleared so a second hit spawns no more wrecks.
 		destr=null;
 		PlayerPrefs.SetInt("played",PlayerPrefs.GetInt("played")+1);
