@@ -29,6 +29,7 @@ public class Monstr : MonoBehaviour {
 		if (Vector3.Distance (pos, player.position) > 90) {
 			// Beyond 90 units the enemy also climbs 10 units per second along its local up axis.
 			transform.Translate (Vector3.up * 10 * Time.deltaTime);
+			pos = transform.position;
 			// Beyond 40 units the enemy moves three times its base speed; within 40 it moves at
 			// base speed.
 			k = 3;

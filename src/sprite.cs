@@ -23,6 +23,7 @@ public class sprite : MonoBehaviour {
 		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)0));
 		yield return new WaitForSeconds(kadr);
 		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,(float)0));
+		yield return new WaitForSeconds(kadr);
 		// Each pass starts a new coroutine, so the loop never stops while the object lives.
 		StartCoroutine(Example());
 	}
