@@ -45,9 +45,6 @@ namespace UnityEngine {
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public override string ToString () {
-			return "(" + x.ToString("0.###") + ", " + y.ToString("0.###") + ", " + z.ToString("0.###") + ")";
-		}
 	}
 
 	// Angles in degrees, turned z, then x, then y, as in the engine.
@@ -120,7 +117,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public const float Deg2Rad = System.MathF.PI / 180;
+		internal const float Deg2Rad = System.MathF.PI / 180;
 		public static float Round (float f) { return System.MathF.Round(f); }
 		public static float Abs (float f) { return System.MathF.Abs(f); }
 	}

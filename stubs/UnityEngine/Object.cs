@@ -215,10 +215,8 @@ namespace UnityEngine {
 		}
 		public Vector3 eulerAngles {
 			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 		public Vector3 localEulerAngles {
-			get { return localRotation.eulerAngles; }
 			set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
