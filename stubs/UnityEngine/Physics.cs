@@ -3,12 +3,11 @@ namespace UnityEngine {
 
 	public class Collider : Component {
 		public bool isTrigger;
-		internal Vector3 middle { get { return transform.position; } }
 		internal virtual Vector3 half { get { return Vector3.zero; } }
 
 		internal bool overlaps (Collider other) {
 			for (int i = 0; i < 3; i++) {
-				if (Mathf.Abs(middle[i] - other.middle[i]) > half[i] + other.half[i]) return false;
+				if (Mathf.Abs(transform.position[i] - other.transform.position[i]) > half[i] + other.half[i]) return false;
 			}
 			return true;
 		}
@@ -76,8 +75,8 @@ namespace UnityEngine {
 				float far = float.PositiveInfinity;
 				Vector3 normal = Vector3.zero;
 				for (int i = 0; i < 3 && near <= far; i++) {
-					float lo = c.middle[i] - c.half[i];
-					float hi = c.middle[i] + c.half[i];
+					float lo = c.transform.position[i] - c.half[i];
+					float hi = c.transform.position[i] + c.half[i];
 					if (Mathf.Abs(d[i]) < 1e-6f) {
 						if (origin[i] < lo || origin[i] > hi) far = float.NegativeInfinity;
 						continue;

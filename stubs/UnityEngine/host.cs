@@ -34,7 +34,6 @@ namespace UnityEngine {
 
 		public static void reset () {
 			foreach (GameObject g in scene.ToArray()) remove(g);
-			scene.Clear();
 			drawn.Clear();
 			log.Clear();
 			levels.Clear();
