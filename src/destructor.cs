@@ -161,8 +161,8 @@ public class destructor : MonoBehaviour {
 				if(paused == false){
 					DestroyObject (gameObject.GetComponent<look>());
 					DestroyObject (gameObject.GetComponent<joystick>()); //Убивается управление камерой, двиением, спавнером..
-					// Destroys the first destructor found, which need not be this one.
-					DestroyObject (FindObjectOfType<destructor>().GetComponent<destructor>());
+					// Destroys the first destructor found other than this one, which keeps End running.
+					foreach (destructor other in FindObjectsOfType<destructor>()) if (other != this) { DestroyObject (other); break; }
 					DestroyObject (GameObject.FindGameObjectWithTag ("Finish"));
 					DestroyObject (GameObject.FindGameObjectWithTag ("flash"));
 					DestroyObject (gameObject.GetComponent<CharacterController>());

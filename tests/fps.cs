@@ -3,7 +3,7 @@ using Xunit;
 using static menu;
 
 // The first-person scripts, on a small arrangement made as the engine would hold it: a defended
-// object (tagged Respawn, found first), the player with its camera, a gun with its flash, and Finish.
+// object (tagged Respawn), the player with its camera, a gun with its flash, and Finish.
 public class fps {
 	GameObject player;
 	GameObject cam;
@@ -94,6 +94,9 @@ public class fps {
 
 	[Fact]
 	public void S2_the_player_dies_below_0 () {
+		// The player's own destructor is found first; the one removed is the other.
+		host.scene.Remove(guard.gameObject);
+		host.scene.Add(guard.gameObject);
 		player.SendMessage("ApplyDamage", 200f);
 		step();
 		Assert.Null(player.GetComponent<look>());

@@ -81,13 +81,19 @@ namespace UnityEngine {
 			((GameObject)target).kept = true;
 		}
 		public static T FindObjectOfType<T> () where T : Object {
+			T[] found = FindObjectsOfType<T>();
+			return found.Length > 0 ? found[0] : null;
+		}
+		// On active objects, in the order the objects were made.
+		public static T[] FindObjectsOfType<T> () where T : Object {
+			List<T> found = new List<T>();
 			foreach (GameObject g in host.scene) {
 				if (!g.activeInHierarchy) continue;
 				foreach (Component k in g.components) {
-					if (k is T found) return found;
+					if (k is T one) found.Add(one);
 				}
 			}
-			return null;
+			return found.ToArray();
 		}
 	}
 
