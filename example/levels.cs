@@ -14,8 +14,6 @@ public static class levels {
 		GameObject menu = thing("menu", null, 0, 0, 0);
 		GameObject slider = thing("slider", menu, 0, 0, 0);
 		GameObject panel = thing("panel", slider, 0, 0, 0);
-		// A backdrop behind the pages, so a swipe ends on a collider anywhere.
-		thing("fon", panel, shag / 2, 0, 1).AddComponent<BoxCollider>().size = new Vector3(shag * 3, 10, 1);
 		menuslider ms = slider.AddComponent<menuslider>();
 		ms.cam = camera;
 		ms.obj1 = thing("page1", panel, 0, 0, 0);

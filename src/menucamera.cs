@@ -227,6 +227,14 @@ public class menucamera : MonoBehaviour {
 							{
 								temp=null;
 							}
+							// A swipe released over no collider still moves a page.
+							if (up)
+							{
+								if (Mathf.Abs(x1-x2)>width2){
+									if (x2>x1) container.SendMessage("move",-1,SendMessageOptions.DontRequireReceiver);
+									else container.SendMessage("move",1,SendMessageOptions.DontRequireReceiver);
+								}
+							}
 						}
 					}
 			}
