@@ -72,7 +72,7 @@ public class menuslider : MonoBehaviour {
 		if ((transform.position.x>offset)||(-transform.position.x-pan.transform.localPosition.x>shag*(count-1))) back();
 		else {
 			// Number of pages already dragged, never less than one.
-			kol = (int)(Mathf.Round((transform.position.x-(transform.position.x%shag))/shag+1));
+			kol = (int)(Mathf.Round((Mathf.Abs(transform.position.x)-(Mathf.Abs(transform.position.x)%shag))/shag+1));
 			if (kol==0) kol=1;
 			offset+=shag*kol*dir;
 			// Offset is clamped to the range 0 to the width of count minus one pages.

@@ -110,6 +110,15 @@ public class menu {
 	}
 
 	[Fact]
+	public void M7_a_left_swipe_over_several_narrow_pages_moves_on_by_each () {
+		float shag = 10f * 800 / 480 / 5;
+		find("page2").transform.localPosition = new Vector3(shag, 0, 0);
+		find("slider").GetComponent<menuslider>().count = 4;
+		go("swipe left", "wait 1.5");
+		Assert.Equal(-3 * shag, find("panel").transform.localPosition.x, 3);
+	}
+
+	[Fact]
 	public void M7_a_short_drag_springs_back () {
 		host.touch(400, 100, TouchPhase.Began);
 		host.step(0.02f);
