@@ -9,8 +9,8 @@ public class Score1 : MonoBehaviour {
 	public GameObject[] ch = new GameObject[7];
 	public int score  = 1234567;
 	public string q;
-	int temp;
-	float temp2;
+	int target;
+	float counted;
 	public GameObject scr;  //Связь с настоящим текстом очков.
 	
 	// Use this for initialization
@@ -71,31 +71,31 @@ public class Score1 : MonoBehaviour {
 
 	//соединение с второй геометрией.
 	void doit(int sc){
-		temp = sc;
+		target = sc;
 		// Repeated calls start extra coroutines, and each adds another step every 0.02 seconds.
-		StartCoroutine(Example());
+		StartCoroutine(CountUp());
 	}
 
 	//Анимация очков на второй геометрии.
-	IEnumerator Example() {
+	IEnumerator CountUp() {
 		// Adds 1/50 of the target per step, reaching it after about 50 steps, roughly one second.
-		temp2 += temp * 1.0f / 50;
-		score = (int)Mathf.Round(temp2);
+		counted += target * 1.0f / 50;
+		score = (int)Mathf.Round(counted);
 		yield return new WaitForSeconds(0.02f);
 		
 		// With a target of 0 or less, the first step already ends the loop.
-		if (score < temp) {
-			StartCoroutine(Example());
+		if (score < target) {
+			StartCoroutine(CountUp());
 		}else {
-			finileze();
-			// Finileze runs before score is set to temp, so the saved value is the rounded step
+			saveBest();
+			// saveBest runs before score is set to target, so the saved value is the rounded step
 			// that reached or passed the target.
-			score = temp;
+			score = target;
 		}
 	}
 	
 	//Соединение с основными очками.
-	void finileze(){
+	void saveBest(){
 		// A missing "score" key reads as 0, so any positive result is saved the first time.
 		if (PlayerPrefs.GetInt ("score") < score) {
 			PlayerPrefs.SetInt ("score", score);

@@ -6,7 +6,7 @@ public class sprite : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(Example());
+		StartCoroutine(Animate());
 	}
 	// Update is called once per frame
 	void Update () {
@@ -15,7 +15,7 @@ public class sprite : MonoBehaviour {
 	/// <summary>
 	/// Plays four frames from a two-by-two sheet, kadr seconds apart, and then starts again.
 	/// </summary>
-	IEnumerator Example() {
+	IEnumerator Animate() {
 		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)3/6));
 		yield return new WaitForSeconds(kadr);
 		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,(float)3/6));
@@ -25,6 +25,6 @@ public class sprite : MonoBehaviour {
 		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,(float)0));
 		yield return new WaitForSeconds(kadr);
 		// Each pass starts a new coroutine, so the loop never stops while the object lives.
-		StartCoroutine(Example());
+		StartCoroutine(Animate());
 	}
 }

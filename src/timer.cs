@@ -9,14 +9,14 @@ public class timer : MonoBehaviour {
 	public GameObject q6;
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(Example());
+		StartCoroutine(Countdown());
 		q5=GameObject.FindWithTag("Finish");
 		q6=GameObject.FindWithTag("qwer");
 	}
 	// Update is called once per frame
 	void Update () {
 	}
-	IEnumerator Example() {
+	IEnumerator Countdown() {
 		// Time stays frozen for the countdown, so waits use real time, not WaitForSeconds.
 		Time.timeScale=0;
 		float pauseEndTime = Time.realtimeSinceStartup + 0.5f;
