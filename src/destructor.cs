@@ -31,7 +31,7 @@ public class destructor : MonoBehaviour {
 
 	public GUIStyle style;
 	
-	private float health1; //Используется по время регенерации.
+	private float lastHealth; //Используется по время регенерации.
 	
 	private float x;  //Для размера индикатора жизни.
 	private float y;
@@ -63,10 +63,10 @@ public class destructor : MonoBehaviour {
 	public bool end = false;  //Убита ли игра
 	public bool end2 = false;  //Убит ли игрок.
 	
-	private Rect q1;  //Размеры кнопок паузы.
-	private Rect q2;
-	private Rect q3;
-	private Rect q4;
+	private Rect menuButton;  //Размеры кнопок паузы.
+	private Rect restartButton;
+	private Rect playButton;
+	private Rect window;
 	
 	// Use this for initialization
 	void Start () {
@@ -108,10 +108,10 @@ public class destructor : MonoBehaviour {
 			w2 = Screen.height * 0.1f;
 			x2 = Screen.width - Screen.height * 0.11f;
 			y2 = Screen.height * 0.1f;
-			q4 = new Rect (Screen.width/2 - Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.6f, Screen.height * 0.3f);
-			q1 = new Rect (Screen.width/2 - Screen.height * 0.25f, Screen.height * 0.55f, Screen.height * 0.12f, Screen.height * 0.12f);
-			q2 = new Rect (Screen.width/2 - Screen.height * 0.06f, Screen.height * 0.55f, Screen.height * 0.12f, Screen.height * 0.12f);
-			q3 = new Rect (Screen.width/2 + Screen.height * 0.13f, Screen.height * 0.55f, Screen.height * 0.12f, Screen.height * 0.12f);
+			window = new Rect (Screen.width/2 - Screen.height * 0.3f, Screen.height * 0.35f, Screen.height * 0.6f, Screen.height * 0.3f);
+			menuButton = new Rect (Screen.width/2 - Screen.height * 0.25f, Screen.height * 0.55f, Screen.height * 0.12f, Screen.height * 0.12f);
+			restartButton = new Rect (Screen.width/2 - Screen.height * 0.06f, Screen.height * 0.55f, Screen.height * 0.12f, Screen.height * 0.12f);
+			playButton = new Rect (Screen.width/2 + Screen.height * 0.13f, Screen.height * 0.55f, Screen.height * 0.12f, Screen.height * 0.12f);
 		}
 	}
 	
@@ -120,11 +120,11 @@ public class destructor : MonoBehaviour {
 	/// Each call checks once and then restarts itself, so it runs for the life of the object.
 	/// </summary>
 	IEnumerator Regenerate () {
-		health1 = health;  //Вспомогательная переменная.
+		lastHealth = health;  //Вспомогательная переменная.
 		yield return new WaitForSeconds(delta);  //Ждет несколько секунд.
 		// Health is only restored when it stayed the same for the whole delay. With regening 5,
 		// the gains over successive quiet intervals are 5, 7.5, 10 and so on.
-		if(health1 == health){  //Если кол-во жизни не менялось, то регенерирует.
+		if(lastHealth == health){  //Если кол-во жизни не менялось, то регенерирует.
 			health += regening * k;
 			k += 0.5f;
 		}else{  //Если кол-во жизни менялось, то начинает все заново (е не регенерирует.).
@@ -215,7 +215,7 @@ public class destructor : MonoBehaviour {
 	void OnGUI () {
 		// Set when Escape opened the pause this frame, so the play button does not resume in that
 		// same frame.
-		bool q = false;
+		bool escaped = false;
 		if (paused == false) {
 			if (regen == true) { //Если нужна регенерация, то выводим индикатор жизни.
 				GUI.DrawTexture (new Rect (x, y, z, w), bar);	
@@ -233,7 +233,7 @@ public class destructor : MonoBehaviour {
 					pauseALL();
 					paused = true;
 					if(Input.GetKeyDown(KeyCode.Escape)){ //задает парамметр, чтобы в этом же кадре не сработала кнопка play.
-						q = true;
+						escaped = true;
 					}
 				}
 			}
@@ -243,22 +243,22 @@ public class destructor : MonoBehaviour {
 		// one-frame gap.
 		if (paused == true && regen == false) {
 			
-			GUI.DrawTexture (q4, fon); //Вывод окна паузы.
-			if (GUI.Button(q3, play, style) && q == false) {//обработка кнопки play
+			GUI.DrawTexture (window, fon); //Вывод окна паузы.
+			if (GUI.Button(playButton, play, style) && escaped == false) {//обработка кнопки play
 				GameObject.FindGameObjectWithTag ("Player").GetComponent<joystick>().youcan = true;
 				GameObject.FindGameObjectWithTag ("Player").GetComponent<destructor>().paused = false;
 				Time.timeScale = 1;
 				paused = false;
         		}
         
-			if (GUI.Button(q2, restart, style)) { //Обработка кнопки restart
+			if (GUI.Button(restartButton, restart, style)) { //Обработка кнопки restart
 				// timeScale must be reset before loading a level, or the new scene would start
 				// frozen.
 				Time.timeScale = 1;
 				Application.LoadLevel(1);
 				
 			}
-			if (GUI.Button(q1, menu, style)) { //Обработка кнопки menu
+			if (GUI.Button(menuButton, menu, style)) { //Обработка кнопки menu
 				Time.timeScale = 1;
 				Application.LoadLevel(0);	
 			}

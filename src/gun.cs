@@ -24,14 +24,14 @@ public class gun : MonoBehaviour {
 			// Turns a full circle each second.
 			transform.Rotate(0, 360 * Time.deltaTime, 0);
             Vector3 fwd = cam.TransformDirection(Vector3.forward);
-            RaycastHit q1;
-            if (Physics.Raycast(cam.position, fwd,out q1,100,q))
+            RaycastHit hit;
+            if (Physics.Raycast(cam.position, fwd,out hit,100,q))
             {
-                sparkles.transform.position = q1.point;
-                sparkles.transform.localRotation = Quaternion.FromToRotation(Vector3.forward, q1.normal);
+                sparkles.transform.position = hit.point;
+                sparkles.transform.localRotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
                 // Damage is scaled by frame time, so a target takes damage per second, not per
                 // frame.
-                q1.collider.SendMessage("ApplyDamage", damage*Time.deltaTime,SendMessageOptions.DontRequireReceiver);
+                hit.collider.SendMessage("ApplyDamage", damage*Time.deltaTime,SendMessageOptions.DontRequireReceiver);
             }
         }
     }

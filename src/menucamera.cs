@@ -12,7 +12,7 @@ public class menucamera : MonoBehaviour {
 	public float x1;
 	public float x2;
 	public GameObject container;
-	private GameObject temp;
+	private GameObject pressed;
 	public int state = 1;
 
 
@@ -55,9 +55,9 @@ public class menucamera : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// qq is true while the pointer is held or has just been released; down and up are true
+		// held is true while the pointer is down or has just been released; down and up are true
 		// only on the frame of press and release.
-		bool qq=false;
+		bool held=false;
 		bool up=false;
 		bool down=false;
 		// State 0 means the slider is animating, so all input is ignored until it finishes.
@@ -65,7 +65,7 @@ public class menucamera : MonoBehaviour {
 			// On a device only the first touch is read; the editor uses the mouse instead.
 			if (!Application.isEditor) {
 				if (Input.touchCount>0) {
-					qq=true;
+					held=true;
 					Touch touch = Input.GetTouch(0);
 					x2=touch.position.x;
 					if (touch.phase==TouchPhase.Began) {
@@ -76,9 +76,9 @@ public class menucamera : MonoBehaviour {
 						up=true;
 					}
 					if (touch.phase==TouchPhase.Canceled) {
-						if (temp!=null) {
-							temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
-							temp=null;
+						if (pressed!=null) {
+							pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+							pressed=null;
 						}
 					}
 				}
@@ -86,13 +86,13 @@ public class menucamera : MonoBehaviour {
 			else {
 				if (Input.GetMouseButton(0)) {
 					x2=Input.mousePosition.x;
-					qq=true;
+					held=true;
 					// The right button stands in for a cancelled touch.
 					if (Input.GetMouseButtonDown(1))
 					{
-						if (temp!=null) {
-							temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
-							temp=null;
+						if (pressed!=null) {
+							pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+							pressed=null;
 						}
 					}
 				}
@@ -102,54 +102,54 @@ public class menucamera : MonoBehaviour {
 				}
 				if (Input.GetMouseButtonUp(0)) {
 					up=true;
-					qq=true;
+					held=true;
 				}
 			}
-			if (qq) {
+			if (held) {
 				// State 1 is plain tapping: press on an object, then release on the same object to
 				// click it.
 				if (state==1)
 				{
 					// The ray uses the mouse position even on touch devices, which assumes the
 					// first touch is reported there too.
-					Ray rayer = camera.ScreenPointToRay(Input.mousePosition);
+					Ray ray = camera.ScreenPointToRay(Input.mousePosition);
 					RaycastHit collided;
-					if (Physics.Raycast(rayer,out collided,100))
+					if (Physics.Raycast(ray,out collided,100))
 					{
 						if (down)
 						{
-							temp=collided.collider.gameObject;
+							pressed=collided.collider.gameObject;
 							collided.collider.gameObject.SendMessage("hit",state,SendMessageOptions.DontRequireReceiver);
 						}
 						// Sliding off the pressed object sends it gone and drops it, so a release
 						// elsewhere makes no click.
-						if (temp==collided.collider.gameObject)
+						if (pressed==collided.collider.gameObject)
 						{
 							if (up)
 							{
 								collided.collider.gameObject.SendMessage("click",state,SendMessageOptions.DontRequireReceiver);
-								temp=null;
+								pressed=null;
 							}
 						}
 						else
 						{
-							if (temp!=null)
+							if (pressed!=null)
 							{
-								temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
-								temp=null;
+								pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+								pressed=null;
 							}
 						}
 					}
 					else
 					{
-						if (temp!=null)
+						if (pressed!=null)
 						{
-							temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
-							temp=null;
+							pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+							pressed=null;
 						}
 						if (down)
 						{
-							temp=null;
+							pressed=null;
 						}
 					}
 				}
@@ -158,26 +158,26 @@ public class menucamera : MonoBehaviour {
 						// The container follows the finger, turning screen pixels into world
 						// units.
 						container.transform.position=new Vector3((x2-x1)/Screen.width*width1, 0, 0);
-						Ray rayer = camera.ScreenPointToRay(Input.mousePosition);
+						Ray ray = camera.ScreenPointToRay(Input.mousePosition);
 						RaycastHit collided;
-						if (Physics.Raycast(rayer,out collided,100))
+						if (Physics.Raycast(ray,out collided,100))
 						{
 							// Dragging past a tenth of the screen width turns a press into a swipe
 							// and cancels it.
 							if (Mathf.Abs(x1-x2)>width2)
 							{
-								if (temp!=null)
+								if (pressed!=null)
 								{
-									temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
-									temp=null;
+									pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+									pressed=null;
 								}
 							}
 							if (down)
 							{
-								temp=collided.collider.gameObject;
+								pressed=collided.collider.gameObject;
 								collided.collider.gameObject.SendMessage("hit",state,SendMessageOptions.DontRequireReceiver);
 							}
-							if (temp==collided.collider.gameObject)
+							if (pressed==collided.collider.gameObject)
 							{
 								if (up)
 								{
@@ -187,25 +187,25 @@ public class menucamera : MonoBehaviour {
 									{
 										collided.collider.gameObject.SendMessage("click",state,SendMessageOptions.DontRequireReceiver);
 										container.SendMessage("back",-1,SendMessageOptions.DontRequireReceiver);
-										temp=null;
+										pressed=null;
 									}
 									else
 									{
-										temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+										pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
 										// Swiping right goes to the previous page.
 										if (x2>x1) container.SendMessage("move",-1,SendMessageOptions.DontRequireReceiver);
 										else container.SendMessage("move",1,SendMessageOptions.DontRequireReceiver);
-										temp=null;
+										pressed=null;
 									}
 
 								}
 							}
 							else
 							{
-								if (temp!=null)
+								if (pressed!=null)
 								{
-									temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
-									temp=null;
+									pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+									pressed=null;
 								}
 								if (up)
 								{
@@ -218,14 +218,14 @@ public class menucamera : MonoBehaviour {
 						}
 						else
 						{
-							if (temp!=null)
+							if (pressed!=null)
 							{
-								temp.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
-								temp=null;
+								pressed.SendMessage("gone",state,SendMessageOptions.DontRequireReceiver);
+								pressed=null;
 							}
 							if (down)
 							{
-								temp=null;
+								pressed=null;
 							}
 							// A swipe released over no collider still moves a page.
 							if (up)

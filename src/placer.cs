@@ -5,8 +5,8 @@ public class placer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Only spawns muz when nothing tagged Respawn exists yet, so it is not duplicated.
-		GameObject sfd = GameObject.FindWithTag ("Respawn");
-		if (sfd == null) {
+		GameObject existing = GameObject.FindWithTag ("Respawn");
+		if (existing == null) {
 						Instantiate (muz, this.transform.position, this.transform.rotation);
 				}
 	}
