@@ -93,7 +93,7 @@ public class button : MonoBehaviour {
 				break;
 				case 9:  //Продолжает игру из паузы.
 				// Tag1 is spawned as a prefab at the main camera.
-				Instantiate (tag1, Camera.main.transform.position, Quaternion.EulerAngles(0, 0, 0));
+				Instantiate (tag1, Camera.main.transform.position, Quaternion.identity);
 				tag.SetActiveRecursively(false);
 				break;
 				case 10: //Из паузы в меню.

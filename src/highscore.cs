@@ -16,7 +16,7 @@ public class highscore : MonoBehaviour {
 		{
 			for (int k=0; k<7; k++)
 			{
-				ch[k].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,-0.666f));
+				ch[k].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,-0.666f));
 			}
 		}
 		else
@@ -25,7 +25,7 @@ public class highscore : MonoBehaviour {
 			// 0000042.
 			for (int j=0; j<(7-q.Length); j++)
 			{
-				ch[6-j].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,-0.666f));
+				ch[6-j].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,-0.666f));
 				
 			}
 			// Digits are read from the right, so slot i holds the digit worth 10 to the power i.
@@ -36,34 +36,34 @@ public class highscore : MonoBehaviour {
 				switch (q[q.Length-1-i])
 				{
 				case '0':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,-0.666f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,-0.666f));
 					break;
 				case '1':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,0));
 					break;
 				case '2':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,0));
 					break;
 				case '3':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.50,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.5f,0));
 					break;
 				case '4':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.75,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.75f,0));
 					break;
 				case '5':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,-0.333f));
 					break;
 				case '6':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,-0.333f));
 					break;
 				case '7':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.5f,-0.333f));
 					break;
 				case '8':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.75,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.75f,-0.333f));
 					break;
 				case '9':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,-0.666f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,-0.666f));
 					break;
 				}
 			}
@@ -80,14 +80,14 @@ public class highscore : MonoBehaviour {
 		{
 			for (int k=0; k<7; k++)
 			{
-				ch[k].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,-0.666f));
+				ch[k].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,-0.666f));
 			}
 		}
 		else
 		{
 			for (int j=0; j<(7-q.Length); j++)
 			{
-				ch[6-j].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,-0.666f));
+				ch[6-j].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,-0.666f));
 				
 			}
 			for (int i=0; i<q.Length; i++)
@@ -95,34 +95,34 @@ public class highscore : MonoBehaviour {
 				switch (q[q.Length-1-i])
 				{
 				case '0':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,-0.666f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,-0.666f));
 					break;
 				case '1':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,0));
 					break;
 				case '2':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,0));
 					break;
 				case '3':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.50,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.5f,0));
 					break;
 				case '4':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.75,(float)0));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.75f,0));
 					break;
 				case '5':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,-0.333f));
 					break;
 				case '6':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.25,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.25f,-0.333f));
 					break;
 				case '7':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.5f,-0.333f));
 					break;
 				case '8':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.75,-0.333f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0.75f,-0.333f));
 					break;
 				case '9':
-					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,-0.666f));
+					ch[i].renderer.material.SetTextureOffset("_MainTex",new Vector2(0,-0.666f));
 					break;
 				}
 			}

@@ -20,7 +20,7 @@ public class menucamera : MonoBehaviour {
 	void Start () {
 		// Width over height; the x positions below scale with it, which assumes a view five units
 		// high on each side.
-		prop = (float)Screen.width / (float)Screen.height;
+		prop = (float)Screen.width / Screen.height;
 		if (q!=null) {
 			q.transform.position = new Vector3(-prop*5+2, -4, -5);
 		}

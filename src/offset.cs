@@ -5,7 +5,7 @@ public class offset : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Puts the object at the left edge of a view ten units tall.
-		prop = (float)Screen.width / (float)Screen.height;
+		prop = (float)Screen.width / Screen.height;
 		transform.position = new Vector3(-prop*5,0,0);
 	}
 	

@@ -16,13 +16,13 @@ public class sprite : MonoBehaviour {
 	/// Plays four frames from a two-by-two sheet, kadr seconds apart, and then starts again.
 	/// </summary>
 	IEnumerator Animate() {
-		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)3/6));
+		renderer.material.SetTextureOffset("_MainTex",new Vector2(0,0.5f));
 		yield return new WaitForSeconds(kadr);
-		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,(float)3/6));
+		renderer.material.SetTextureOffset("_MainTex",new Vector2(0.5f,0.5f));
 		yield return new WaitForSeconds(kadr);
-		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0,(float)0));
+		renderer.material.SetTextureOffset("_MainTex",new Vector2(0,0));
 		yield return new WaitForSeconds(kadr);
-		renderer.material.SetTextureOffset("_MainTex",new Vector2((float)0.5,(float)0));
+		renderer.material.SetTextureOffset("_MainTex",new Vector2(0.5f,0));
 		yield return new WaitForSeconds(kadr);
 		// Each pass starts a new coroutine, so the loop never stops while the object lives.
 		StartCoroutine(Animate());

@@ -11,7 +11,7 @@ public class trava : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Half the view width in world units, for a view five units high.
-		prop = 5*(float)Screen.width / (float)Screen.height;
+		prop = 5*(float)Screen.width / Screen.height;
 		q=transform.localPosition.y;
 		w=transform.localPosition.z;
 	}

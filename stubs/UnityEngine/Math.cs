@@ -59,7 +59,7 @@ namespace UnityEngine {
 			this.z = z;
 			this.w = w;
 		}
-		internal static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
 		internal static Quaternion AngleAxis (float angle, Vector3 axis) {
 			Vector3 a = axis.normalized * System.MathF.Sin(angle * Mathf.Deg2Rad / 2);
@@ -67,10 +67,6 @@ namespace UnityEngine {
 		}
 		public static Quaternion Euler (float x, float y, float z) {
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-		}
-		// The same in radians.
-		public static Quaternion EulerAngles (float x, float y, float z) {
-			return Euler(x / Mathf.Deg2Rad, y / Mathf.Deg2Rad, z / Mathf.Deg2Rad);
 		}
 		public static Quaternion FromToRotation (Vector3 fromDirection, Vector3 toDirection) {
 			Vector3 a = fromDirection.normalized;
