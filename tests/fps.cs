@@ -69,7 +69,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S1_the_health_bar_and_regeneration () {
+	public void the_health_bar_and_regeneration () {
 		Assert.True(drawn(life.bar1, 480 * 0.076f, 480 * 0.108f, 480 * 0.236f, 480 * 0.034f));
 		Assert.True(drawn(life.pricel, 352, 192, 96, 96));
 		player.SendMessage("ApplyDamage", 50f);
@@ -82,7 +82,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S1_regeneration_caps_at_100_and_starts_over_after_damage () {
+	public void regeneration_caps_at_100_and_starts_over_after_damage () {
 		player.SendMessage("ApplyDamage", 1f);
 		wait(6.4f);
 		Assert.Equal(100, life.health);
@@ -93,7 +93,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S2_the_player_dies_below_0 () {
+	public void the_player_dies_below_0 () {
 		// The player's own destructor is found first; the one removed is the other.
 		host.scene.Remove(guard.gameObject);
 		host.scene.Add(guard.gameObject);
@@ -121,7 +121,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S3_the_defended_object_falls_and_the_game_is_lost () {
+	public void the_defended_object_falls_and_the_game_is_lost () {
 		Assert.True(drawn(guard.bar, 800 - 480 * 0.12f - 480 * 0.3f, 48, 144, 24));
 		guard.dead = new GameObject("ruin");
 		host.prefab(guard.dead);
@@ -137,7 +137,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S4_pause_and_play_not_in_the_same_frame_as_Escape () {
+	public void pause_and_play_not_in_the_same_frame_as_Escape () {
 		host.click(760, 60);
 		step();
 		Assert.Equal(0, Time.timeScale);
@@ -157,7 +157,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S4_restart_and_menu_from_the_pause () {
+	public void restart_and_menu_from_the_pause () {
 		host.key(KeyCode.Escape);
 		step();
 		host.click(380, 270);
@@ -173,7 +173,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S4_the_pause_menu_object_pauses_until_play () {
+	public void the_pause_menu_object_pauses_until_play () {
 		dress(new GameObject("pausemenu").AddComponent<pausemenu>());
 		step();
 		Assert.Equal(0, Time.timeScale);
@@ -186,7 +186,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S5_the_gun_shoots_spins_sounds_and_blinks () {
+	public void the_gun_shoots_spins_sounds_and_blinks () {
 		GameObject target = new GameObject("target");
 		target.transform.position = new Vector3(0, 0, 10);
 		target.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
@@ -212,7 +212,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S6_the_enemy_gun_falls_off_with_distance_past_1 () {
+	public void the_enemy_gun_falls_off_with_distance_past_1 () {
 		GameObject enemy = new GameObject("enemy");
 		enemy.transform.position = new Vector3(0, 0, 20);
 		enemy.AddComponent<gun_ai>().player = player;
@@ -225,7 +225,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S7_the_enemy_moves_by_distance_and_stays_above_the_player () {
+	public void the_enemy_moves_by_distance_and_stays_above_the_player () {
 		Monstr m = new GameObject("monstr").AddComponent<Monstr>();
 		m.player = player.transform;
 		m.monstr = new GameObject("model").transform;
@@ -245,7 +245,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S8_the_death_plane_deals_1000 () {
+	public void the_death_plane_deals_1000 () {
 		GameObject plane = new GameObject("plane");
 		plane.transform.position = new Vector3(0, -50, 0);
 		plane.AddComponent<BoxCollider>().isTrigger = true;
@@ -265,7 +265,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S9_the_joystick_moves_the_player_while_youcan () {
+	public void the_joystick_moves_the_player_while_youcan () {
 		host.axis("Vertical", 1);
 		step();
 		Assert.Equal(0.12f, player.transform.position.z, 4);
@@ -275,7 +275,7 @@ public class fps {
 	}
 
 	[Fact]
-	public void S9_look_turns_the_view () {
+	public void look_turns_the_view () {
 		host.axis("Mouse X", 2);
 		host.axis("Mouse Y", 1);
 		step();

@@ -24,7 +24,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M1_start_shows_the_loading_bar_and_loads_level_1 () {
+	public void start_shows_the_loading_bar_and_loads_level_1 () {
 		go("tap Start");
 		Assert.True(find("loading").active);
 		Assert.False(find("menu").active);
@@ -38,19 +38,19 @@ public class menu {
 	}
 
 	[Fact]
-	public void M2_quit () {
+	public void the_quit_button_quits () {
 		go("swipe left", "wait 1.5", "tap Quit");
 		Assert.Contains("quit", host.log);
 	}
 
 	[Fact]
-	public void M3_more_games_opens_the_developer_page () {
+	public void more_games_opens_the_developer_page () {
 		go("swipe left", "wait 1.5", "tap More games");
 		Assert.Contains("open http://play.google.com/store/apps/developer?id=Room+710+games", host.log);
 	}
 
 	[Fact]
-	public void M4_sound_toggles_the_volume_and_its_texture () {
+	public void sound_toggles_the_volume_and_its_texture () {
 		go("tap Sound");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal("pass1", texture("Sound face"));
@@ -69,7 +69,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M5_the_rating_prompt_shows_past_5_starts_until_voted () {
+	public void the_rating_prompt_shows_past_5_starts_until_voted () {
 		PlayerPrefs.SetInt("count", 6);
 		host.load(0);
 		go("wait 0.02");
@@ -87,7 +87,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M5_close_removes_the_prompt () {
+	public void close_removes_the_prompt () {
 		PlayerPrefs.SetInt("count", 6);
 		host.load(0);
 		go("wait 0.02", "tap Close");
@@ -96,7 +96,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M7_a_swipe_moves_one_page_within_the_ends () {
+	public void a_swipe_moves_one_page_within_the_ends () {
 		float shag = 10f * 800 / 480;
 		go("swipe right", "wait 1.5");
 		Assert.Equal(0, find("panel").transform.localPosition.x, 3);
@@ -110,7 +110,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M7_a_left_swipe_over_several_narrow_pages_moves_on_by_each () {
+	public void a_left_swipe_over_several_narrow_pages_moves_on_by_each () {
 		float shag = 10f * 800 / 480 / 5;
 		find("page2").transform.localPosition = new Vector3(shag, 0, 0);
 		find("slider").GetComponent<menuslider>().count = 4;
@@ -119,7 +119,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M7_a_short_drag_springs_back () {
+	public void a_short_drag_springs_back () {
 		host.touch(400, 100, TouchPhase.Began);
 		host.step(0.02f);
 		host.touch(440, 100, TouchPhase.Moved);
@@ -131,7 +131,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M8_the_best_score_on_seven_tiles () {
+	public void the_best_score_on_seven_tiles () {
 		PlayerPrefs.SetInt("score", 42);
 		go("wait 0.02");
 		Assert.Equal(new Vector2(0.25f, 0), offset("best0"));
@@ -143,7 +143,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M9_edges_follow_the_aspect () {
+	public void edges_follow_the_aspect () {
 		go("wait 0.02");
 		float prop = 800f / 480;
 		Assert.Equal(new Vector3(-prop * 5 + 2, -4, -5), find("q").transform.position);
@@ -154,7 +154,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M10_the_title_takes_the_system_language () {
+	public void the_title_takes_the_system_language () {
 		go("wait 0.02");
 		Assert.Equal("title", texture("title"));
 		Application.systemLanguage = SystemLanguage.Russian;
@@ -165,7 +165,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M11_one_music_object_through_level_loads () {
+	public void one_music_object_through_level_loads () {
 		go("wait 0.04");
 		host.load(1);
 		go("wait 0.04");
@@ -176,7 +176,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M12_the_sprite_steps_through_four_frames () {
+	public void the_sprite_steps_through_four_frames () {
 		go("wait 0.02");
 		Assert.Equal(new Vector2(0, 0.5f), offset("sprite"));
 		go("wait 0.22");
@@ -190,7 +190,7 @@ public class menu {
 	}
 
 	[Fact]
-	public void M13_the_clip_starts_within_its_length () {
+	public void the_clip_starts_within_its_length () {
 		GameObject g = new GameObject("monster");
 		Animation a = g.AddComponent<Animation>();
 		a["viwe"].length = 2;

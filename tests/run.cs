@@ -21,7 +21,7 @@ public class run {
 	}
 
 	[Fact]
-	public void M6_press_release_elsewhere_and_the_right_button_cancel () {
+	public void press_release_elsewhere_and_the_right_button_cancel () {
 		begin();
 		Vector2 at = program.place("Pause").Value;
 		host.touch(at.x, at.y, TouchPhase.Began);
@@ -43,7 +43,7 @@ public class run {
 	}
 
 	[Fact]
-	public void M6_a_button_of_another_class_turns_yellow () {
+	public void a_button_of_another_class_turns_yellow () {
 		begin();
 		find("Pause").GetComponent<button>().clas = 12;
 		find("Pause").AddComponent<Renderer>();
@@ -52,7 +52,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R1_the_starter_tap_sets_time_running () {
+	public void the_starter_tap_sets_time_running () {
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(find("Pause").activeInHierarchy);
 		begin();
@@ -62,7 +62,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R2_the_running_score_shows_the_distance () {
+	public void the_running_score_shows_the_distance () {
 		begin();
 		go("wait 3");
 		Assert.Equal(6, Mathf.Round(-find("sub").transform.position.x));
@@ -71,7 +71,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R3_scenery_moves_wraps_and_stops () {
+	public void scenery_moves_wraps_and_stops () {
 		begin();
 		trava piece = find("trava1").GetComponent<trava>();
 		float x = piece.transform.localPosition.x;
@@ -86,7 +86,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R4_a_crash_ends_the_run () {
+	public void a_crash_ends_the_run () {
 		crash();
 		Assert.True(find("gameover").active);
 		GameObject wreck = Assert.Single(host.scene.FindAll(o => o.name == "wreck(Clone)"));
@@ -100,7 +100,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R4_a_second_hit_spawns_no_second_wreck () {
+	public void a_second_hit_spawns_no_second_wreck () {
 		begin();
 		find("sub").SendMessage("hit", 1);
 		find("sub").SendMessage("hit", 1);
@@ -109,7 +109,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R5_the_final_score_counts_up_and_saves_the_best () {
+	public void the_final_score_counts_up_and_saves_the_best () {
 		crash();
 		Score1 final = find("final").GetComponent<Score1>();
 		Assert.InRange(final.score, 1, 10);
@@ -121,7 +121,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R5_a_lower_score_keeps_the_best () {
+	public void a_lower_score_keeps_the_best () {
 		PlayerPrefs.SetInt("score", 1000);
 		crash();
 		go("wait 1.5");
@@ -138,7 +138,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R6_escape_pauses_while_time_runs () {
+	public void escape_pauses_while_time_runs () {
 		go("key Escape");
 		Assert.False(find("pausemenu").active);
 		begin();
@@ -147,14 +147,14 @@ public class run {
 	}
 
 	[Fact]
-	public void R6_the_pause_button_pauses () {
+	public void the_pause_button_pauses () {
 		begin();
 		go("tap Pause");
 		paused();
 	}
 
 	[Fact]
-	public void R7_resume_counts_down_then_plays () {
+	public void resume_counts_down_then_plays () {
 		begin();
 		go("key Escape", "tap Resume");
 		Assert.False(find("pausemenu").active);
@@ -175,7 +175,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R8_pause_to_the_menu () {
+	public void pause_to_the_menu () {
 		begin();
 		go("key Escape", "tap Menu");
 		Assert.Equal(1, Time.timeScale);
@@ -183,7 +183,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R9_menu_and_restart_after_the_run () {
+	public void menu_and_restart_after_the_run () {
 		crash();
 		go("tap Menu");
 		Assert.Contains("level 0", host.log);
@@ -195,7 +195,7 @@ public class run {
 	}
 
 	[Fact]
-	public void R9_every_20th_run_asks_for_a_rating_until_voted () {
+	public void every_20th_run_asks_for_a_rating_until_voted () {
 		PlayerPrefs.SetInt("played", 19);
 		crash();
 		go("tap Menu");
